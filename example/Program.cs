@@ -8,6 +8,7 @@ using UnityEngine;
 public static class Program
 {
 	static Vector2 finger;
+	static bool background;
 
 	public static void Main(string[] args)
 	{
@@ -26,6 +27,7 @@ public static class Program
 
 	public static void Start()
 	{
+		background = false;
 		Scenes.Install();
 		Application.LoadLevel(0);
 		Engine.Frame();
@@ -41,7 +43,10 @@ public static class Program
 			case "":
 				break;
 			case "wait":
-				Engine.Run(Number(argument));
+				if (!background)
+				{
+					Engine.Run(Number(argument));
+				}
 				break;
 			case "click":
 				Click(argument);
@@ -60,9 +65,10 @@ public static class Program
 				break;
 			case "pause":
 			case "resume":
+				background = words[0] == "pause";
 				foreach (GameObject gameObject in new List<GameObject>(Engine.Objects))
 				{
-					gameObject.SendMessage("OnApplicationPause", words[0] == "pause");
+					gameObject.SendMessage("OnApplicationPause", background);
 				}
 				break;
 			case "load":

@@ -138,7 +138,7 @@ public static class Scenes
 		}
 
 		Make("Pos_X_Cielo", -2.7f, 0.3f);
-		Make("Cielo_Mov_1", -2.695f, 0.3f);
+		Make("Cielo_Mov_1", -2.698f, 0.3f);
 		Make("Cielo_Mov_2", -2.695f, 0);
 		Make("Cielo_Mov_3", 7.22f, -0.1f);
 

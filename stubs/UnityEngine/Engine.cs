@@ -193,6 +193,7 @@ namespace UnityEngine
 			contacts.Clear();
 			anyGoing = false;
 			Running = false;
+			GUI.shown = null;
 			Application.loadedLevel = index;
 			Console.WriteLine("[scene] " + index + " " + SceneNames[index]);
 			if (LayoutScene != null)

@@ -122,7 +122,7 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		static string shown;
+		internal static string shown;
 
 		public static bool Button(Rect position, string text)
 		{
