@@ -121,23 +121,35 @@ public static class Program
 
 	static string State(Component component)
 	{
-		if (component is UISlider slider) return F(slider.sliderValue);
-		if (component is UILabel label) return label.text;
-		if (component is Localization localization) return localization.currentLanguage;
-		if (component is UIButton button) return "pressed " + F(new Vector3(button.pressed.r, button.pressed.g, button.pressed.b));
+		if (component is UISlider slider)
+			return F(slider.sliderValue);
+		if (component is UILabel label)
+			return label.text;
+		if (component is Localization localization)
+			return localization.currentLanguage;
+		if (component is UIButton button)
+			return "pressed " + F(new Vector3(button.pressed.r, button.pressed.g, button.pressed.b));
 		if (component is tk2dSprite sprite)
 		{
 			Color c = sprite.color;
 			return "flipX " + OnOff(sprite.FlipX, "true", "false") + ", scale " + F(sprite.scale.x) + (c.r == 1 && c.g == 1 && c.b == 1 ? "" : ", color " + F(new Vector3(c.r, c.g, c.b)));
 		}
-		if (component is tk2dSpriteAnimator animator) return animator.CurrentClip == null ? null : animator.CurrentClip + OnOff(animator.Playing, " playing", " stopped");
-		if (component is AudioSource source) return source.clip.name + OnOff(source.isPlaying, " playing", " stopped") + OnOff(source.enabled, "", ", disabled") + (source.volume == 1 ? "" : ", volume " + F(source.volume));
-		if (component is ParticleSystem particles) return OnOff(particles.isPlaying, "playing", "stopped");
-		if (component is Animation animation) return OnOff(animation.isPlaying, "playing", "stopped");
-		if (component is Camera camera) return "size " + F(camera.orthographicSize);
-		if (component is Collider collider) return OnOff(collider.enabled, "enabled", "disabled");
-		if (component is Renderer renderer) return OnOff(renderer.enabled, "enabled", "disabled");
-		if (component is Behaviour behaviour && !behaviour.enabled) return "disabled";
+		if (component is tk2dSpriteAnimator animator)
+			return animator.CurrentClip == null ? null : animator.CurrentClip + OnOff(animator.Playing, " playing", " stopped");
+		if (component is AudioSource source)
+			return source.clip.name + OnOff(source.isPlaying, " playing", " stopped") + OnOff(source.enabled, "", ", disabled") + (source.volume == 1 ? "" : ", volume " + F(source.volume));
+		if (component is ParticleSystem particles)
+			return OnOff(particles.isPlaying, "playing", "stopped");
+		if (component is Animation animation)
+			return OnOff(animation.isPlaying, "playing", "stopped");
+		if (component is Camera camera)
+			return "size " + F(camera.orthographicSize);
+		if (component is Collider collider)
+			return OnOff(collider.enabled, "enabled", "disabled");
+		if (component is Renderer renderer)
+			return OnOff(renderer.enabled, "enabled", "disabled");
+		if (component is Behaviour behaviour && !behaviour.enabled)
+			return "disabled";
 		return null;
 	}
 

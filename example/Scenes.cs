@@ -68,7 +68,7 @@ public static class Scenes
 	static AudioSource Sound(GameObject parent, string clip, bool playOnAwake = false)
 	{
 		AudioSource source = Make(clip, 0, 0, parent).AddComponent<AudioSource>();
-		source.clip = new AudioClip(clip);
+		source.clip = Resources.Load(clip) as AudioClip;
 		source.playOnAwake = playOnAwake;
 		return source;
 	}

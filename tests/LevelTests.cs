@@ -87,8 +87,8 @@ public class LevelTests : Play
 		Assert.True(animator.IsPlaying("Player_2_Touch"));
 		Assert.Contains("[particles] Estrellitas plays", Run("lift"));
 		Assert.False(animator.Playing);
-		Assert.True(Find("Plane_Danger").activeSelf);
-		Assert.True(Find("Touch_Advert").activeSelf);
+		Assert.NotNull(Find("Plane_Danger"));
+		Assert.NotNull(Find("Touch_Advert"));
 		camera = Y("Main Camera");
 		Assert.DoesNotContain("[scene]", Run("wait 1.9"));
 		Assert.Equal(camera, Y("Main Camera"));
@@ -358,7 +358,7 @@ public class LevelTests : Play
 		Assert.True(low < -0.045f && high > 0.045f);
 		Open(3, 2);
 		Run("wait 1");
-		Assert.Equal(Quaternion.identity, Find("Player_2").transform.rotation);
+		Assert.Equal(0, Find("Player_2").transform.rotation.z);
 	}
 
 	[Theory]

@@ -17,7 +17,7 @@ public class MenuTests : Play
 		PlayerPrefs.SetInt("TUTORIAL", 1);
 		Assert.Contains("[prefs] TUTORIAL = 0", Run("click START"));
 		Assert.Equal(2.5f, Y("Panel_Menu"));
-		Assert.Equal(Vector3.zero, Find("Panel_SelectPlayer").transform.position);
+		Assert.Equal(new Vector3(0, 0, 0), Find("Panel_SelectPlayer").transform.position);
 		Run("click BACK_2", "click SELECT LEVEL");
 		Assert.Equal(-0.02f, Y("Panel_Menu_SelectLevel"));
 		Run("click NEXT");

@@ -20,7 +20,7 @@ namespace UnityEngine
 			public int frame;
 		}
 
-		public const float FrameTime = 1f / 60f;
+		const float FrameTime = 1f / 60f;
 		public static string[] SceneNames = new string[0];
 		public static Action<int> LayoutScene;
 

@@ -40,21 +40,12 @@ namespace UnityEngine
 		public float y;
 		public float z;
 
-		public Vector3(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			z = 0;
-		}
-
 		public Vector3(float x, float y, float z)
 		{
 			this.x = x;
 			this.y = y;
 			this.z = z;
 		}
-
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
@@ -81,7 +72,7 @@ namespace UnityEngine
 		public float z;
 		public float w;
 
-		public Quaternion(float x, float y, float z, float w)
+		internal Quaternion(float x, float y, float z, float w)
 		{
 			this.x = x;
 			this.y = y;
@@ -89,7 +80,7 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+		internal static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
 		public static Quaternion Euler(Vector3 euler)
 		{

@@ -13,11 +13,6 @@ namespace UnityEngine
 		{
 			Engine.Destroy(obj as GameObject);
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public class GameObject : Object
@@ -38,7 +33,6 @@ namespace UnityEngine
 		public override string name { get { return objectName; } }
 		public GameObject gameObject { get { return this; } }
 		public Transform transform { get; private set; }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !gone && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)

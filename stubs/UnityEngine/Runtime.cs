@@ -9,7 +9,6 @@ namespace UnityEngine
 	{
 		internal static double now;
 
-		public static float time { get { return (float)now; } }
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
@@ -65,7 +64,7 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static Touch[] touches { get; internal set; } = new Touch[0];
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static Vector3 mousePosition { get { return new Vector3(0, 0, 0); } }
 
 		public static bool GetMouseButton(int button)
 		{
@@ -88,7 +87,7 @@ namespace UnityEngine
 	{
 		readonly string clipName;
 
-		public AudioClip(string name)
+		internal AudioClip(string name)
 		{
 			clipName = name;
 		}

@@ -36,6 +36,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	}
 }
 
-public class tk2dSpriteCollectionData : MonoBehaviour
+public class tk2dSpriteCollectionData
 {
 }
