@@ -316,7 +316,7 @@ namespace UnityEngine
 			return colliders;
 		}
 
-		internal static bool Holds(Collider2D collider, Vector2 point, Vector2 extra)
+		static bool Holds(Collider2D collider, Vector2 point, Vector2 extra)
 		{
 			Vector3 centre = collider.transform.position;
 			return Math.Abs(point.x - centre.x) < (collider.size.x + extra.x) / 2 && Math.Abs(point.y - centre.y) < (collider.size.y + extra.y) / 2;
