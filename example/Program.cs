@@ -7,6 +7,7 @@ using UnityEngine;
 
 public static class Program
 {
+	const string PrefsFile = "playerprefs.txt";
 	static Vector2 finger;
 	static bool background;
 
@@ -17,6 +18,7 @@ public static class Program
 			Screen.width = int.Parse(args[0]);
 			Screen.height = int.Parse(args[1]);
 		}
+		Engine.KeepPrefsIn(PrefsFile);
 		Start();
 		string line;
 		while ((line = Console.ReadLine()) != null)
@@ -89,18 +91,22 @@ public static class Program
 		return float.Parse(text, CultureInfo.InvariantCulture);
 	}
 
-	static void Click(string name)
+	static void Click(string path)
 	{
+		string[] names = path.Split('/', 2);
+		string name = names[names.Length - 1];
 		foreach (GameObject gameObject in Engine.Objects)
 		{
 			Collider collider = gameObject.GetComponent<Collider>();
-			if (gameObject.name == name && gameObject.activeInHierarchy && collider != null && collider.enabled)
+			Transform parent = gameObject.transform.parent;
+			if (gameObject.name == name && (names.Length == 1 || parent != null && parent.name == names[0]) && gameObject.activeInHierarchy && collider != null && collider.enabled)
 			{
 				gameObject.SendMessage("OnClick");
+				Engine.Frame();
 				return;
 			}
 		}
-		Console.WriteLine("[click] " + name + " not reachable");
+		Console.WriteLine("[click] " + path + " not reachable");
 	}
 
 	static string F(float value)

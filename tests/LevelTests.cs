@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -177,7 +178,8 @@ public class LevelTests : Play
 		Assert.NotEqual(0, At("Main Camera").x);
 		Assert.Contains("[scene] 3 Level_2", Run("click RESET", "wait 0.02"));
 		Run("click GO", "touch 1440 300", "wait 2.5", "lift");
-		Assert.Contains("[scene] 1 Menu", Run("click EXIT", "wait 0.02"));
+		said = Run("click Panel_GameOver/EXIT");
+		Assert.StartsWith("[scene] 1 Menu", said);
 	}
 
 	[Fact]
@@ -250,21 +252,18 @@ public class LevelTests : Play
 	public void ContinueAndExitLeaveTheLevel()
 	{
 		Open(2);
-		Assert.Contains("[prefs] TUTORIAL = 0", Run("click CONTINUE"));
-		Assert.Contains("[scene] 3 Level_2", Run("wait 0.02"));
+		string said = Run("click CONTINUE");
+		Assert.Contains("[prefs] TUTORIAL = 0", said);
+		Assert.Contains("[scene] 3 Level_2", said);
 		PlayerPrefs.SetInt("TUTORIAL", 1);
-		Assert.DoesNotContain("[prefs]", Run("click CONTINUE_OPTION"));
-		Assert.Contains("[scene] 4 Level_3", Run("wait 0.02"));
-		foreach (GameObject exit in new List<GameObject>(Engine.Objects))
-		{
-			if (exit.GetComponent<NGUI_PauseLevel>() != null)
-			{
-				exit.SendMessage("OnClick");
-			}
-		}
-		Assert.Contains("[scene] 1 Menu", Run("wait 0.02"));
+		said = Run("click CONTINUE_OPTION");
+		Assert.DoesNotContain("[prefs]", said);
+		Assert.Contains("[scene] 4 Level_3", said);
+		said = Run("click Panel_Pause/EXIT");
+		Assert.StartsWith("EXIT" + Environment.NewLine + "[scene] 1 Menu", said);
 		Open(7);
-		Assert.Contains("[scene] 1 Menu", Run("click EXIT", "wait 0.02"));
+		said = Run("click EXIT");
+		Assert.StartsWith("Exit" + Environment.NewLine + "[scene] 1 Menu", said);
 	}
 
 	[Fact]

@@ -14,6 +14,8 @@ public class MenuTests : Play
 	{
 		float menu = Y("Panel_Menu");
 		float cloud = Find("Cielo_Mov_3").transform.position.x;
+		Run("wait 0.02");
+		Assert.True(Find("Cielo_Mov_3").transform.position.x < cloud);
 		PlayerPrefs.SetInt("TUTORIAL", 1);
 		Assert.Contains("[prefs] TUTORIAL = 0", Run("click START"));
 		Assert.Equal(2.5f, Y("Panel_Menu"));
@@ -29,8 +31,6 @@ public class MenuTests : Play
 		Run("click BACK");
 		Assert.Equal(menu, Y("Panel_Menu"));
 		Assert.Equal(2.5f, Y("Panel_Menu_SelectLevel"));
-		Run("wait 0.02");
-		Assert.True(Find("Cielo_Mov_3").transform.position.x < cloud);
 		Run("wait 2");
 		Assert.InRange(Find("Cielo_Mov_3").transform.position.x, cloud + 2.5f, cloud + 3.2f);
 		Assert.True(Find("Cielo_Mov_1").transform.position.x > 0);

@@ -1,7 +1,7 @@
 // Stand-in for the Unity player loop: the host-facing side of the engine stand-in. It keeps the
 // scene's objects, runs frames (Awake, Start, FixedUpdate with 2D trigger contacts, Update,
 // coroutines, LateUpdate, OnGUI, destroys), loads scenes through the host's layout callback and
-// takes the host's touches.
+// takes the host's touches and the file that keeps PlayerPrefs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -37,6 +37,11 @@ namespace UnityEngine
 		internal static bool Running { get; private set; }
 
 		public static IList<GameObject> Objects { get { return objects.AsReadOnly(); } }
+
+		public static void KeepPrefsIn(string path)
+		{
+			PlayerPrefs.Open(path);
+		}
 
 		public static void SetTouches(params Touch[] touches)
 		{

@@ -2,6 +2,7 @@
 // Resources, Handheld, Debug, GUI, WaitForSeconds). Player-visible effects are printed as lines.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -32,6 +33,21 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+		static string file;
+
+		internal static void Open(string path)
+		{
+			file = path;
+			ints.Clear();
+			if (File.Exists(path))
+			{
+				foreach (string line in File.ReadAllLines(path))
+				{
+					string[] pair = line.Split('=');
+					ints[pair[0]] = int.Parse(pair[1]);
+				}
+			}
+		}
 
 		public static int GetInt(string key)
 		{
@@ -46,6 +62,15 @@ namespace UnityEngine
 			{
 				ints[key] = value;
 				Console.WriteLine("[prefs] " + key + " = " + value);
+				if (file != null)
+				{
+					List<string> lines = new List<string>();
+					foreach (KeyValuePair<string, int> pair in ints)
+					{
+						lines.Add(pair.Key + "=" + pair.Value);
+					}
+					File.WriteAllLines(file, lines);
+				}
 			}
 		}
 	}
