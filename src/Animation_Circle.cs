@@ -22,13 +22,13 @@ public class Animation_Circle : MonoBehaviour {
 		float z = 0;
 		
 		if (player.GetComponent<MachineStates>().IsLive()) {
+			if (gameObject.transform.localPosition.x > 80) {
+				x = -x;
+				y = -y;
+			}
 			for (int i=0; i<enemiesCircle.Length; i++) {
 				
 				
-				if (gameObject.transform.localPosition.x > 80) {
-					x = -x;
-					y = -y;
-				}
 				enemiesCircle [i].transform.localPosition = new Vector3 (enemiesCircle [i].transform.localPosition.x + x, 
 			                                                       enemiesCircle [i].transform.localPosition.y + y,
 			                                                       enemiesCircle [i].transform.localPosition.z + z);

@@ -55,8 +55,8 @@ public class Inputs : MonoBehaviour {
 			Vector2 worldVector = MainCamera.ScreenToWorldPoint(new Vector2(touch.position.x, touch.position.y));
 			Vector2 raycastPos = new Vector2(touch.position.x, touch.position.y);
 			
-			//Raycast de la posición x e y del Player
-			RaycastHit2D hit = Physics2D.Raycast(new Vector2(player.transform.position.x , player.transform.position.y) , raycastPos);
+			//Raycast de la posición x e y del dedo
+			RaycastHit2D hit = Physics2D.Raycast(worldVector, Vector2.zero);
 			
 			// Lifting or cancelling any finger drops the hold and shows the danger plane and touch
 			// hint.
@@ -337,11 +337,11 @@ public class Inputs : MonoBehaviour {
 			if(isTouch == false)
 			{
 				TimeTouch();
+				machinesStates.TouchEffectStop();
 			}
 			else
 			{
 				_time5 = 2;
-				machinesStates.TouchEffectStop();
 			}
 			
 			if(time == true)

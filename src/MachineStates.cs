@@ -88,13 +88,15 @@ public class MachineStates : MonoBehaviour {
             GameObject.Find("MUSIC_LEVEL").GetComponent<Music>().PlayBomb();
             Handheld.Vibrate();
             isLive = false;
+            TouchEffectStop();
             // Death empties the first bar and fills the second, e.g. 0.6 and 0.4 become 0 and 1.
             progressBar.GetComponent<UISlider>().sliderValue = 0;
             progressBarVelocity.GetComponent<UISlider>().sliderValue = 1;
         }
     }
     /// <summary>
-    /// Junk food raises the first bar by 0.15 at once and lowers the second by 0.15 after 0.4 s.
+    /// Junk food raises the first bar by 0.15 at once and lowers the second by 0.15 after 0.4 s
+    /// if still alive.
     /// UISlider values stay in 0 to 1, so repeated bites stop changing a bar once it hits either
     /// end.
     /// </summary>
@@ -102,18 +104,20 @@ public class MachineStates : MonoBehaviour {
     {        
         progressBar.GetComponent<UISlider>().sliderValue += 0.15f;
         yield return new WaitForSeconds(0.4f);        
-        progressBarVelocity.GetComponent<UISlider>().sliderValue -= 0.15f;
+        if (isLive)
+            progressBarVelocity.GetComponent<UISlider>().sliderValue -= 0.15f;
     }
     /// <summary>
     /// Mirror of the junk-food change: the second bar rises first and the first bar drops 0.4 s
-    /// later.
+    /// later if still alive.
     /// </summary>
     IEnumerator ColorBarChangeSana()
     {
         
         progressBarVelocity.GetComponent<UISlider>().sliderValue += 0.15f;
         yield return new WaitForSeconds(0.4f);             
-        progressBar.GetComponent<UISlider>().sliderValue -= 0.15f;
+        if (isLive)
+            progressBar.GetComponent<UISlider>().sliderValue -= 0.15f;
     }
     void OnTriggerEnter2D(Collider2D collision)
     {               

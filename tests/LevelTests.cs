@@ -73,7 +73,7 @@ public class LevelTests : Play
 		Open(5);
 		Assert.Null(Find("Player_1"));
 		Assert.Null(Find("Player_3"));
-		Run("click GO", "touch 960 540");
+		Run("click GO", "touch 960 300", "touch 960 540");
 		float camera = Y("Main Camera");
 		float ground = Y("Ground");
 		Vector3 player = At("Player_2");
@@ -94,6 +94,12 @@ public class LevelTests : Play
 		Assert.DoesNotContain("[scene]", Run("wait 1.9"));
 		Assert.Equal(camera, Y("Main Camera"));
 		Assert.Contains("[scene] 5 Level_4", Run("wait 0.2"));
+
+		Open(5);
+		Run("click GO", "touch 480 300", "wait 1.9");
+		Assert.Equal(-979, Y("Main Camera"));
+		Assert.NotNull(Find("Touch_Advert"));
+		Assert.Contains("[scene] 5 Level_4", Run("wait 0.2"));
 	}
 
 	[Theory]
@@ -113,7 +119,7 @@ public class LevelTests : Play
 	public void HealthyFoodShrinksAndJunkFoodGrows()
 	{
 		Open(3);
-		Run("click GO", "touch 480 300");
+		Run("click GO", "touch 960 300", "touch 480 300");
 		string said = Run("wait 1");
 		Assert.Null(Find("ComidaSana"));
 		Assert.Contains("[audio] eatFruit plays eatFruit", said);
@@ -126,7 +132,7 @@ public class LevelTests : Play
 		Assert.Contains("[audio] MUSIC_LEVEL plays Sonido_Player_2", said);
 
 		Open(3, 4);
-		Run("click GO", "touch 1440 300");
+		Run("click GO", "touch 960 300", "touch 1440 300");
 		said = Run("wait 1.5");
 		Assert.Null(Find("ComidaBasura"));
 		Assert.Contains("[audio] pedo plays pedo", said);
@@ -148,7 +154,7 @@ public class LevelTests : Play
 		Run("wait 1");
 		Assert.Equal(scale, Get<tk2dSprite>("Player_2").scale.x, 3);
 		Assert.Equal(scale == 0.7f ? 0.5f : 1, Get<UISlider>("Progress_Bar").sliderValue, 3);
-		Run("click GO", "touch 480 300", "wait 1.5");
+		Run("click GO", "touch 960 300", "touch 480 300", "wait 1.5");
 		Assert.Equal(scale - 0.05f, Get<tk2dSprite>("Player_2").scale.x, 3);
 	}
 
@@ -158,7 +164,7 @@ public class LevelTests : Play
 		Open(3, 1);
 		float panel = Y("Panel_GameOver");
 		tk2dSprite bomb = Get<tk2dSprite>("Enemy");
-		Run("click GO", "touch 1440 300");
+		Run("click GO", "touch 960 300", "touch 1440 300");
 		string said = Run("wait 2");
 		Assert.Contains("[audio] bomb plays bomb", said);
 		Assert.Contains("[vibrate]", said);
@@ -177,7 +183,7 @@ public class LevelTests : Play
 		Assert.Equal(ground, At("Ground"));
 		Assert.NotEqual(0, At("Main Camera").x);
 		Assert.Contains("[scene] 3 Level_2", Run("click RESET", "wait 0.02"));
-		Run("click GO", "touch 1440 300", "wait 2.5", "lift");
+		Run("click GO", "touch 960 300", "touch 1440 300", "wait 2.5", "lift");
 		said = Run("click Panel_GameOver/EXIT");
 		Assert.StartsWith("[scene] 1 Menu", said);
 	}
@@ -186,7 +192,7 @@ public class LevelTests : Play
 	public void FinishStopsTheLevelAndShowsTheQuizAndAnAd()
 	{
 		Open(4);
-		Run("click GO", "touch 480 300", "wait 4");
+		Run("click GO", "touch 960 300", "touch 480 300", "wait 4");
 		Assert.False(Get<MachineStates>("Player_2").IsFinish());
 		string said = Run("wait 2");
 		Assert.True(Get<MachineStates>("Player_2").IsFinish());
@@ -209,7 +215,7 @@ public class LevelTests : Play
 	{
 		Open(2);
 		PlayerPrefs.SetInt("LEVEL", 0);
-		Run("click GO", "touch 480 300", "wait 6", "lift");
+		Run("click GO", "touch 960 300", "touch 480 300", "wait 6", "lift");
 		string said = Run("click OPCION_3", "wait 0.1");
 		Assert.Contains("[audio] buttonIncorrect plays buttonIncorrect", said);
 		Assert.Equal(new Color(255, 0, 0), Get<UIButton>("OPCION_3").pressed);
@@ -303,7 +309,7 @@ public class LevelTests : Play
 		Assert.Equal(step.x, step.y);
 		Assert.True(step.x >= 28 && step.x % 7 == 0);
 		Open(3);
-		Run("click GO", "touch 1440 300", "wait 2");
+		Run("click GO", "touch 960 300", "touch 1440 300", "wait 2");
 		Vector3 stopped = At("Enemy_Cube");
 		Run("wait 0.5");
 		Assert.Equal(stopped, At("Enemy_Cube"));
@@ -325,7 +331,7 @@ public class LevelTests : Play
 		tk2dSprite bomb = Get<tk2dSprite>("Enemy");
 		float pincho = At("Pincho_0").x;
 		float chispa = At("Chispa_0").x;
-		Run("click GO", "touch 1440 300", "wait 1.2");
+		Run("click GO", "touch 960 300", "touch 1440 300", "wait 1.2");
 		Assert.True(bomb.FlipX);
 		Assert.Equal(new Color(0.97f, 0.55f, 0.55f, 1f), bomb.color);
 		Assert.Equal(pincho + 0.2f, At("Pincho_0").x, 3);

@@ -36,7 +36,7 @@ public class SaveDataTests : Play
 		try
 		{
 			Assert.Contains("[scene] 2 Level_1", StartAnewAndContinue(file));
-			Run("wait 4", "click CONTINUE_TUTO_1", "click CONTINUE_TUTO_2", "click GO", "touch 480 300", "wait 6", "lift");
+			Run("wait 4", "click CONTINUE_TUTO_1", "click CONTINUE_TUTO_2", "click GO", "touch 960 300", "touch 480 300", "wait 6", "lift");
 			Assert.Contains("[prefs] LEVEL = 2", Run("click OPCION_1"));
 			Assert.Contains("[scene] 3 Level_2", StartAnewAndContinue(file));
 			File.Delete(file);
