@@ -148,7 +148,7 @@ public class Animation_Hexagon : MonoBehaviour {
 		// The scene needs an object named GuardarDatos and one named "Player_" plus the returned
 		// number; if Find returns null, FixedUpdate throws.
 		num_Player = GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaSelectPlayer();
-		player = GameObject.Find("Player_" + num_Player.ToString());
+		player = GameObject.Find("Player_" + num_Player);
 	}
 	
 	/// <summary>

@@ -123,7 +123,7 @@ public class Animation_Pentagono : MonoBehaviour {
 		// Needs GuardarDatos and the matching "Player_" object in the scene; if either is missing,
 		// FixedUpdate throws.
 		num_Player = GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaSelectPlayer();
-		player = GameObject.Find("Player_" + num_Player.ToString());
+		player = GameObject.Find("Player_" + num_Player);
 	}
 	
 	void FixedUpdate () {

@@ -85,7 +85,7 @@ public class Animation_Rect : MonoBehaviour {
 
 		xInit = transform.localPosition.x;
 		numPlayer = GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaSelectPlayer();
-		player = GameObject.Find("Player_" + numPlayer.ToString());
+		player = GameObject.Find("Player_" + numPlayer);
 	}
 
 

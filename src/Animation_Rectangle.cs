@@ -107,7 +107,7 @@ public class Animation_Rectangle : MonoBehaviour {
 			GameObject.Find("Enemy_Question").GetComponent<TrailRenderer>().enabled = false;
 		}
 		numPlayer = GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaSelectPlayer();
-		player = GameObject.Find("Player_" + numPlayer.ToString());
+		player = GameObject.Find("Player_" + numPlayer);
 	}
 	
 	void FixedUpdate () {

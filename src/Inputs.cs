@@ -109,7 +109,7 @@ public class Inputs : MonoBehaviour {
 				// This eases toward a point 250 units above the finger so the finger does not
 				// cover the character. With _velocity 8 at 60 fps, it covers about 0.13 of the
 				// remaining gap each frame.
-				transform.position = Vector2.Lerp(transform.position, new Vector2((float)worldVector.x, (float)worldVector.y + 250), Time.deltaTime*_velocity);
+				transform.position = Vector2.Lerp(transform.position, new Vector2(worldVector.x, worldVector.y + 250), Time.deltaTime*_velocity);
 				// Below LimiteBottom the player is pushed back up 100 units.
 				if(player.transform.position.y <= GameObject.Find("LimiteBottom").transform.position.y)
 				{
@@ -182,7 +182,7 @@ public class Inputs : MonoBehaviour {
 				        {
 					        animations.Player_Damage_Play();
 							panelTouch.GetComponent<UIPanel>().enabled = false;				
-							transform.position = Vector2.Lerp(transform.position, new Vector2((float)mousePosition.x, (float)mousePosition.y+150), Time.deltaTime*_velocity);
+							transform.position = Vector2.Lerp(transform.position, new Vector2(mousePosition.x, mousePosition.y+150), Time.deltaTime*_velocity);
 						}
 					}
 				}

@@ -41,7 +41,7 @@ public class NGUI_Start_Level : MonoBehaviour {
 		//Indicamos que no se ha pulsado Go
 		isGopulsado = false;
 		//Comprobamos el tutorial si es la primera partida.
-		if(UnityEngine.Application.loadedLevel < 3 && GameObject.Find ("GuardarDatos").GetComponent<GuardarDatos>().CargaTutorial() !=1)
+		if(Application.loadedLevel < 3 && GameObject.Find ("GuardarDatos").GetComponent<GuardarDatos>().CargaTutorial() !=1)
 		{
 			// Scenes below index 3 whose saved tutorial flag is not 1 start with the ready panel
 			// pushed off screen, so the tutorial shows first and calls ChangePanelPosition to

@@ -21,16 +21,16 @@ public class NguiSelectPlayer : MonoBehaviour {
 		// Scene 2 is loaded when saved progress is below 2 or START was pressed this session;
 		// requires the "START" object to carry NguiScript.
 		if (GameObject.Find ("GuardarDatos").GetComponent<GuardarDatos> ().CargaDatosLevel () < 2 || GameObject.Find("START").GetComponent<NguiScript>().IsNewGame() ) {
-			UnityEngine.Application.LoadLevel (2);
+			Application.LoadLevel (2);
 		}  
 		else if(GameObject.Find ("GuardarDatos").GetComponent<GuardarDatos> ().CargaDatosLevel () < 42){
 			// Otherwise the scene after the saved level is loaded, e.g. saved 10 loads 11.
-			UnityEngine.Application.LoadLevel (GameObject.Find ("GuardarDatos").GetComponent<GuardarDatos> ().CargaDatosLevel () + 1);
+			Application.LoadLevel (GameObject.Find ("GuardarDatos").GetComponent<GuardarDatos> ().CargaDatosLevel () + 1);
 		} 
 		else
 		{
 			// Saved progress of 42 or more loads scene 41.
-			UnityEngine.Application.LoadLevel (41);//PRUEBA
+			Application.LoadLevel (41);//PRUEBA
 		}
 	}
 
