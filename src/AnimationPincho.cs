@@ -7,6 +7,6 @@ public class AnimationPincho : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
-		transform.RotateAround(new Vector3(transform.position.x,transform.position.y,transform.position.z), new Vector3(0,0,transform.position.z),6);
+		transform.RotateAround(transform.position, new Vector3(0,0,transform.position.z),6);
 	}
 }

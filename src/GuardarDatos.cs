@@ -10,8 +10,7 @@ public class GuardarDatos : MonoBehaviour
 	public int CargaTutorial()
     {
         // PlayerPrefs.GetInt returns 0 for a missing key, so this flag reads 0 until it is set.
-        int tutorial = PlayerPrefs.GetInt("TUTORIAL");
-        return tutorial;
+        return PlayerPrefs.GetInt("TUTORIAL");
     }
 	
 	public void IntroStart(int start)
@@ -21,8 +20,7 @@ public class GuardarDatos : MonoBehaviour
 	
 	public int CargaIsStart()
     {
-        int start = PlayerPrefs.GetInt("INTROSTART");
-        return start;
+        return PlayerPrefs.GetInt("INTROSTART");
     }
 	
 	public void GuardaPlayer(int player)

@@ -53,7 +53,6 @@ public class Inputs : MonoBehaviour {
 		foreach (Touch touch in Input.touches)
 		{
 			Vector2 worldVector = MainCamera.ScreenToWorldPoint(new Vector2(touch.position.x, touch.position.y));
-			Vector2 raycastPos = new Vector2(touch.position.x, touch.position.y);
 			
 			//Raycast de la posición x e y del dedo
 			RaycastHit2D hit = Physics2D.Raycast(worldVector, Vector2.zero);

@@ -20,10 +20,8 @@ public class NGUI_SelectLevel : MonoBehaviour {
     }
     void OnClick()
     {
-        string nombre = gameObject.name;
-
         // Relies on exactly one part after '_'; a name without '_' throws on a[1].
-        string[] a = nombre.Split(new char[] { '_' });
+        string[] a = gameObject.name.Split(new char[] { '_' });
         
         StartCoroutine(Timer(a[1]));       
         
