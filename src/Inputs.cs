@@ -24,7 +24,7 @@ public class Inputs : MonoBehaviour {
 	public GameObject planeDanger;
 	
 	private bool time;
-	private float _time5;
+	private float _timeWithoutTouch;
 	
 	public GameObject GO;	
 	private int numPlayer;
@@ -195,11 +195,11 @@ public class Inputs : MonoBehaviour {
 	/// </summary>
 	private void TimeTouch()
 	{
-		if(_time5 > 0)
+		if(_timeWithoutTouch > 0)
 		{
-			_time5 -= Time.deltaTime;
+			_timeWithoutTouch -= Time.deltaTime;
 		}
-		if(_time5 <= 0)
+		if(_timeWithoutTouch <= 0)
 		{
 			time = true;
 		}
@@ -309,7 +309,7 @@ public class Inputs : MonoBehaviour {
 		planeDanger.GetComponent<Renderer>().enabled = false;
 				
 		time = false;
-		_time5 = 2;
+		_timeWithoutTouch = 2;
 		
 		numPlayer = GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaSelectPlayer();
 		player = GameObject.Find("Player_"+numPlayer);
@@ -340,7 +340,7 @@ public class Inputs : MonoBehaviour {
 			}
 			else
 			{
-				_time5 = 2;
+				_timeWithoutTouch = 2;
 			}
 			
 			if(time == true)

@@ -188,11 +188,11 @@ public class MachineStates : MonoBehaviour {
     /// <summary>
     /// Re-checks the name after the wait before hiding the bomb.
     /// </summary>
-    IEnumerator TimeChangeSprite(GameObject name)
+    IEnumerator TimeChangeSprite(GameObject enemy)
     {
         yield return new WaitForSeconds(0.25f);
-        if(name.gameObject.name == "Enemy_Mov" || name.gameObject.name == "Enemy"){
-            name.gameObject.SetActive(false);      
+        if(enemy.gameObject.name == "Enemy_Mov" || enemy.gameObject.name == "Enemy"){
+            enemy.gameObject.SetActive(false);      
         }            
     }
     /// <summary>

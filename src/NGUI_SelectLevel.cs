@@ -10,7 +10,7 @@ public class NGUI_SelectLevel : MonoBehaviour {
     Vector3 panelSelectLevePosIni;
     GameObject panelCargando;
 
-    int a;
+    int nextCandado;
     IEnumerator Timer(string level)
     {
         GameObject.Find("MUSIC_MENU").GetComponent<Music>().MusicMenu();
@@ -20,10 +20,10 @@ public class NGUI_SelectLevel : MonoBehaviour {
     }
     void OnClick()
     {
-        // Relies on exactly one part after '_'; a name without '_' throws on a[1].
-        string[] a = gameObject.name.Split(new char[] { '_' });
+        // Relies on exactly one part after '_'; a name without '_' throws on partes[1].
+        string[] partes = gameObject.name.Split(new char[] { '_' });
         
-        StartCoroutine(Timer(a[1]));       
+        StartCoroutine(Timer(partes[1]));       
         
         GameObject.Find("Panel_Menu_SelectLevel").transform.position = panelSelectLevePosIni;
         GameObject.Find("Panel_Menu_SelectLevel_2").transform.position = panelSelectLevePosIni;
@@ -35,22 +35,22 @@ public class NGUI_SelectLevel : MonoBehaviour {
 
         panelSelectLevePosIni = GameObject.Find("Panel_Menu_SelectLevel").transform.position;
         GameObject.Find("Panel_Menu_SelectLevel_2").gameObject.transform.position = panelSelectLevePosIni;
-        a = 2;
+        nextCandado = 2;
     }
 
     void Update()
     {
        
-        // Runs only while a is not past the saved level; a grows once per unlocked padlock, so the
-        // loop stops repeating after the first pass.
-        if (a <= GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaDatosLevel())
+        // Runs only while nextCandado is not past the saved level; it grows once per unlocked
+        // padlock, so the loop stops repeating after the first pass.
+        if (nextCandado <= GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaDatosLevel())
         {
             for(int j = 2; j<=GameObject.Find("GuardarDatos").GetComponent<GuardarDatos>().CargaDatosLevel();j++){
                 if (GameObject.Find("Candado_" + j) != null)
                 {
                     GameObject.Find("Candado_" + j).gameObject.SetActive(false);
                 }
-                a++;
+                nextCandado++;
             }            
             
         }
