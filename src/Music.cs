@@ -21,7 +21,7 @@ public class Music : MonoBehaviour {
     public AudioSource sonidoPersonaje_3;
     public AudioSource sonidoPersonaje_4;
 
-    AudioSource panelLevelPass;
+    AudioSource musicLevel;
     public bool repeatCartoonCantando;
 
     AudioSource sonidPersonaje_FrutaSource;
@@ -60,13 +60,13 @@ public class Music : MonoBehaviour {
         if (!GameObject.Find("Player_" + numPlayer).GetComponent<MachineStates>().IsFinish())
         {
             // This clip is played at half volume.
-            if (panelLevelPass.clip.name == "CancioSolsavanLevel")
+            if (musicLevel.clip.name == "CancioSolsavanLevel")
             {
-                panelLevelPass.volume = 0.5f;
+                musicLevel.volume = 0.5f;
             }
-            panelLevelPass.loop = true;            
+            musicLevel.loop = true;            
             repeatCartoonCantando = true;
-            panelLevelPass.Play();
+            musicLevel.Play();
         }
     }
     public void YehaSound()
@@ -121,7 +121,7 @@ public class Music : MonoBehaviour {
     public void MusicLevelStop()
     {        
         // Disabling the component silences the level music; it is not stopped or rewound.
-        panelLevelPass.enabled = false;  
+        musicLevel.enabled = false;  
     }
     public void MusicMenu()
     {
@@ -132,8 +132,8 @@ public class Music : MonoBehaviour {
     {
         transform.position = player.transform.position;
 
-        if (panelLevelPass != null)
-            panelLevelPass.transform.position = player.transform.position;
+        if (musicLevel != null)
+            musicLevel.transform.position = player.transform.position;
 
         if (bomb != null)
             bomb.transform.position = player.transform.position;
@@ -179,16 +179,16 @@ public class Music : MonoBehaviour {
         sonidoPersonaje_ComidaBasura = gameObject.AddComponent<AudioSource>();
         sonidoPersonaje_ComidaBasura.clip = Resources.Load("SonidoComidaPersonaje/SonidoPlayerComidaBasura/SonidoComidaBasuraDespuesPedo") as AudioClip;
 
-        panelLevelPass = gameObject.AddComponent<AudioSource>();
+        musicLevel = gameObject.AddComponent<AudioSource>();
         // Level music is chosen by scene index range: below 12, 12 to 21, 22 to 30, and 31 upward.
         if(Application.loadedLevel < 12)
-            panelLevelPass.clip = Resources.Load("Level_Sound") as AudioClip;
+            musicLevel.clip = Resources.Load("Level_Sound") as AudioClip;
         else if(Application.loadedLevel >= 12 && Application.loadedLevel < 22)
-            panelLevelPass.clip = Resources.Load("CancioSolsavanLevel") as AudioClip;
+            musicLevel.clip = Resources.Load("CancioSolsavanLevel") as AudioClip;
         else if(Application.loadedLevel >= 22 && Application.loadedLevel < 31)
-            panelLevelPass.clip = Resources.Load("MusicLevel_3") as AudioClip;
+            musicLevel.clip = Resources.Load("MusicLevel_3") as AudioClip;
         else if(Application.loadedLevel >= 31)
-            panelLevelPass.clip = Resources.Load("MusicLevel_2") as AudioClip;
+            musicLevel.clip = Resources.Load("MusicLevel_2") as AudioClip;
 
         // Scenes 0 and 1 have no "cartoonCantando" or player to follow. The source starts disabled
         // and the quiz enables it.
